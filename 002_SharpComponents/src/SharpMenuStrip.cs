@@ -1,0 +1,52 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace SharpComponents
+{
+	public class SharpMenuStrip : MenuStrip
+	{
+		/// <summary>
+		/// Setting the scheme goes to the renderer and repaints the strip and its children at once.
+		/// </summary>
+		[Browsable(true)]
+		[Category("SharpComponents")]
+		public SharpDefinitions SharpDefinitions
+		{
+			get
+			{
+				return ((SharpMenuRenderer)this.Renderer).SharpDefinitions;
+			}
+			set
+			{
+				((SharpMenuRenderer)this.Renderer).SharpDefinitions = value;
+				this.Invalidate(true);
+			}
+		}
+
+		/// <summary>
+		/// Hidden from the designer because changing the render mode can replace the custom
+		/// renderer, which the SharpDefinitions getter casts.
+		/// </summary>
+		[Browsable(false)]
+		[Category("SharpComponents")]
+		public ToolStripRenderMode RenderMode
+		{
+			get
+			{
+				return base.RenderMode;
+			}
+			set
+			{
+				base.RenderMode = value;
+			}
+		}
+
+		public SharpMenuStrip()
+		{
+			// Renderer must be set before SharpDefinitions is used, since that property casts it.
+			this.Renderer = new SharpMenuRenderer();
+			this.Padding = new Padding(0, 2, 0, 2);
+			this.DoubleBuffered = true;
+		}
+	}
+}

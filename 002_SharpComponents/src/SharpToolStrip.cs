@@ -1,0 +1,41 @@
+using System.ComponentModel;
+using System.Windows.Forms;
+
+namespace SharpComponents
+{
+    /// <summary>
+    /// A tool strip that always paints through SharpToolRenderer.
+    /// </summary>
+    public class SharpToolStrip : ToolStrip
+    {
+        [Category("SharpComponents")]
+        [Browsable(true)]
+        public SharpDefinitions SharpDefinitions
+        {
+            get { return ((SharpToolRenderer)Renderer).SharpDefinitions; }
+            set
+            {
+                ((SharpToolRenderer)Renderer).SharpDefinitions = value;
+                // Repaints the strip and its children so the new scheme applies immediately.
+                Invalidate(true);
+            }
+        }
+
+        /// <summary>
+        /// Hidden from the property grid.
+        /// </summary>
+        [Category("SharpComponents")]
+        [Browsable(false)]
+        public new ToolStripRenderMode RenderMode
+        {
+            get { return base.RenderMode; }
+            set { base.RenderMode = value; }
+        }
+
+        public SharpToolStrip()
+        {
+            Renderer = new SharpToolRenderer();
+            DoubleBuffered = true;
+        }
+    }   //end of SharpToolStrip
+}   //end of namespace
