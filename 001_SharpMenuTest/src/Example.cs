@@ -11,7 +11,7 @@ namespace SharpMenuTest
     public class Example : Form
     {
         private System.ComponentModel.IContainer components = null;
-        private SharpMenu sharpMenu1;
+        private SharpMenuStrip sharpMenu1;
         private SharpDefinitions sharpDefinitions1;
         private ToolStripMenuItem fileToolStripMenuItem;
         private ToolStripMenuItem openFileToolStripMenuItem;
@@ -54,7 +54,7 @@ namespace SharpMenuTest
         /// </summary>
         private void InitializeComponent()
         {
-            this.sharpMenu1 = new SharpComponents.SharpMenu();
+            this.sharpMenu1 = new SharpComponents.SharpMenuStrip();
             this.sharpDefinitions1 = new SharpComponents.SharpDefinitions();
             this.fileToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.editorToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
