@@ -248,6 +248,10 @@ namespace SharpComponents
                 // Drawn at the image rectangle's location only; its size is not applied.
                 e.Graphics.DrawImage(e.Image, e.ImageRectangle.Location);
             }
+            else
+            {
+                base.OnRenderItemCheck(e);
+            }
         }
 
         protected override void OnRenderSeparator(ToolStripSeparatorRenderEventArgs e)

@@ -193,6 +193,10 @@ namespace SharpComponents
 
                 e.Graphics.DrawImage(e.Image, e.ImageRectangle.Location);
             }
+            else
+            {
+                base.OnRenderItemCheck(e);
+            }
         }
 
         protected override void OnRenderSeparator(ToolStripSeparatorRenderEventArgs e)
