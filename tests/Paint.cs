@@ -55,7 +55,7 @@ namespace SharpComponents.Tests
             return new SharpDefinitions
             {
                 GradientStartColor = Color.FromArgb(250, 240, 230),
-                GradientEndColor = Color.FromArgb(20, 30, 40),
+                GradientEndColor = Color.FromArgb(200, 190, 180),
                 LineColor = Color.Red,
                 SelectedBorderColor = Color.Green,
                 SelectedBackColor = Color.Blue,
@@ -65,7 +65,7 @@ namespace SharpComponents.Tests
                 SubMenuBorderColor = Color.Orange,
                 SubMenuBackColor = Color.Purple,
                 SubMenuGradientStartColor = Color.FromArgb(240, 250, 250),
-                SubMenuGradientEndColor = Color.FromArgb(40, 20, 10),
+                SubMenuGradientEndColor = Color.FromArgb(200, 210, 220),
                 SubMenuSelectedBorderColor = Color.Brown,
                 SubMenuSelectedBackColor = Color.Navy,
             };
