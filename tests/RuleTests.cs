@@ -98,7 +98,7 @@ namespace SharpComponents.Tests
         }
 
         [Fact]
-        public void TextIsBlackOrDarkGreyAndArrowsBlackOrDimGreyWithOrWithoutAScheme()
+        public void TextIsBlackOrDarkGreyAndArrowsBlackOrDimGreyEvenWithoutAScheme()
         {
             foreach (var renderer in new ToolStripRenderer[] { new SharpMenuRenderer(), new SharpStatusRenderer() })
             {
@@ -117,11 +117,8 @@ namespace SharpComponents.Tests
                     }
                     foreach (var selected in new[] { false, true })
                     {
-                        if (selected)
-                        {
-                            enabled.Select();
-                        }
-                        var arrow = new ToolStripArrowRenderEventArgs(g, enabled, new Rectangle(40, 0, 10, 20), Color.Red, ArrowDirection.Right);
+                        var arrow = new ToolStripArrowRenderEventArgs(g, selected ? (ToolStripItem)new HoveredMenuItem() : enabled,
+                            new Rectangle(40, 0, 10, 20), Color.Red, ArrowDirection.Right);
                         renderer.DrawArrow(arrow);
                         arrowColours.Add(arrow.ArrowColor);
                     }
