@@ -4,6 +4,9 @@ using System.Windows.Forms;
 using SharpComponents;
 using Xunit;
 
+// Windows Forms and the fonts under Mono are not thread-safe: run the tests one at a time.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace SharpComponents.Tests
 {
     /// <summary>
