@@ -267,17 +267,14 @@ namespace SharpComponents.Tests
             var imageRectangle = new Rectangle(4, 3, 16, 16);
             System.Func<ToolStripRenderer, ToolStripItem, Bitmap> drawCheck = (renderer, checkedItem) => Paint.On(new Size(40, 24),
                 g => renderer.DrawItemCheck(new ToolStripItemImageRenderEventArgs(g, checkedItem, image, imageRectangle)));
-            var menuRenderer = new SharpMenuRenderer();
-            var toolRenderer = new SharpToolRenderer();
-            var statusRenderer = new SharpStatusRenderer();
-            var renderers = new (ToolStripRenderer Renderer, System.Action SetScheme)[]
+            var renderers = new (ToolStripRenderer Plain, ToolStripRenderer Themed)[]
             {
-                (menuRenderer, () => menuRenderer.SharpDefinitions = scheme),
-                (toolRenderer, () => toolRenderer.SharpDefinitions = scheme),
-                (statusRenderer, () => statusRenderer.SharpDefinitions = scheme),
+                (new SharpMenuRenderer(), new SharpMenuRenderer { SharpDefinitions = scheme }),
+                (new SharpToolRenderer(), new SharpToolRenderer { SharpDefinitions = scheme }),
+                (new SharpStatusRenderer(), new SharpStatusRenderer { SharpDefinitions = scheme }),
             };
 
-            foreach (var (renderer, setScheme) in renderers)
+            foreach (var (renderer, themed) in renderers)
             {
                 int raised = 0;
                 renderer.RenderItemCheck += (s, e) => raised++;
@@ -288,8 +285,7 @@ namespace SharpComponents.Tests
                     Assert.Equal(Pixels(drawCheck(new ToolStripProfessionalRenderer(), item)), Pixels(plain));
                 }
 
-                setScheme();
-                var boxed = drawCheck(renderer, item);
+                var boxed = drawCheck(themed, item);
                 Paint.Same(scheme.SubMenuSelectedBorderColor, boxed.GetPixel(2, 1));
                 Paint.Same(scheme.SubMenuSelectedBackColor, boxed.GetPixel(3, 2));
                 if (!(renderer is SharpMenuRenderer))
@@ -297,7 +293,7 @@ namespace SharpComponents.Tests
                     Paint.Same(Color.Lime, boxed.GetPixel(10, 10));
                 }
 
-                var selected = drawCheck(renderer, hovered);
+                var selected = drawCheck(themed, hovered);
                 Paint.Same(Blank, selected.GetPixel(2, 1));
                 Paint.Same(Blank, selected.GetPixel(3, 2));
             }
