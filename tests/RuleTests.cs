@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -296,6 +297,22 @@ namespace SharpComponents.Tests
                 var selected = drawCheck(themed, hovered);
                 Paint.Same(Blank, selected.GetPixel(2, 1));
                 Paint.Same(Blank, selected.GetPixel(3, 2));
+            }
+        }
+
+        [Fact]
+        public void EachStripKeepsItsRendererAndSchemeWhenARenderModeIsSetAndTheDesignerWritesNoRenderMode()
+        {
+            var scheme = Paint.Scheme();
+            foreach (var strip in new ToolStrip[] { new SharpMenuStrip(), new SharpContextMenu(), new SharpToolStrip(), new SharpStatusStrip() })
+            {
+                var properties = TypeDescriptor.GetProperties(strip);
+                var renderMode = properties["RenderMode"];
+                Assert.False(renderMode.SerializationVisibility != DesignerSerializationVisibility.Hidden && renderMode.ShouldSerializeValue(strip));
+
+                properties["SharpDefinitions"].SetValue(strip, scheme);
+                renderMode.SetValue(strip, ToolStripRenderMode.Professional);
+                Assert.Same(scheme, properties["SharpDefinitions"].GetValue(strip));
             }
         }
 

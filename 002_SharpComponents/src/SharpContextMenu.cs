@@ -24,11 +24,12 @@ namespace SharpComponents
 		}
 
 		/// <summary>
-		/// Hidden from the designer because changing the render mode can replace the custom
-		/// renderer, which the SharpDefinitions getter casts.
+		/// Hidden from the designer and its code. Changing the render mode would replace the custom
+		/// renderer, which the SharpDefinitions getter casts, so the strip's own is put back.
 		/// </summary>
 		[Browsable(false)]
 		[Category("SharpComponents")]
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public ToolStripRenderMode RenderMode
 		{
 			get
@@ -37,7 +38,9 @@ namespace SharpComponents
 			}
 			set
 			{
+				ToolStripRenderer renderer = this.Renderer;
 				base.RenderMode = value;
+				this.Renderer = renderer;
 			}
 		}
 

@@ -29,14 +29,21 @@ namespace SharpComponents
         }
 
         /// <summary>
-        /// Hidden from the property grid.
+        /// Hidden from the property grid and the designer's code. A built-in mode would replace
+        /// the renderer, which the SharpDefinitions property casts, so the strip's own is put back.
         /// </summary>
         [Category("SharpComponents")]
         [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public new ToolStripRenderMode RenderMode
         {
             get { return base.RenderMode; }
-            set { base.RenderMode = value; }
+            set
+            {
+                var renderer = Renderer;
+                base.RenderMode = value;
+                Renderer = renderer;
+            }
         }
     }   //end of SharpStatusStrip
 }   //end of namespace
