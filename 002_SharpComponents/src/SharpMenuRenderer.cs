@@ -200,9 +200,9 @@ namespace SharpComponents
 					else if (e.Item.IsOnDropDown && e.Item.Selected)
 					{
 						// DrawRectangle paints width + 1 pixels, so Width - 4 from x = 2 ends at
-						// Width - 1, the item's last column.
+						// Width - 2. The fill lies inside the border.
 						Rectangle selecteditemrect = new Rectangle(2, 0, e.Item.Width - 4, e.Item.Height - 1);
-						Rectangle fillrect = new Rectangle(1, 1, e.Item.Width - 3, e.Item.Height - 2);
+						Rectangle fillrect = new Rectangle(3, 1, e.Item.Width - 5, e.Item.Height - 2);
 						Pen selectedpen = new Pen(sharpdefinitions.SubMenuSelectedBorderColor);
 						SolidBrush selectedback = new SolidBrush(sharpdefinitions.SubMenuSelectedBackColor);
 						

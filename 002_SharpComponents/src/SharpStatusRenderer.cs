@@ -304,10 +304,10 @@ namespace SharpComponents
 
                     else if (e.Item.IsOnDropDown && e.Item.Selected)
                     {
-                        // The drop-down hover fill starts at x = 1, one column left of the border
-                        // at x = 2. It reaches the item's bottom row, Height - 1.
+                        // The drop-down hover border spans x = 2..Width - 2 down to the item's
+                        // bottom row, Height - 1, and the fill lies inside it.
                         var outrect = new Rectangle(2, 0, e.Item.Width - 4, e.Item.Height - 1);
-                        var inrect = new Rectangle(1, 1, e.Item.Width - 3, e.Item.Height - 2);
+                        var inrect = new Rectangle(3, 1, e.Item.Width - 5, e.Item.Height - 2);
                         var outpen = new Pen(sharpdefinitions.SubMenuSelectedBorderColor);
                         var inbrush = new SolidBrush(sharpdefinitions.SubMenuSelectedBackColor);
 

@@ -233,7 +233,7 @@ namespace SharpComponents
                     if (e.Item.IsOnDropDown && e.Item.Selected)
                     {
                         var outrect = new Rectangle(2, 0, e.Item.Width - 4, e.Item.Height - 1);
-                        var inrect = new Rectangle(1, 1, e.Item.Width - 3, e.Item.Height - 2);
+                        var inrect = new Rectangle(3, 1, e.Item.Width - 5, e.Item.Height - 2);
                         var outpen = new Pen(sharpdefinitions.SubMenuSelectedBorderColor);
                         var inbrush = new SolidBrush(sharpdefinitions.SubMenuSelectedBackColor);
 
