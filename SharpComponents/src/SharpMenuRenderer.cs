@@ -45,12 +45,12 @@ namespace SharpComponents
 				
 				// Pen and brush are created per paint and disposed at the end, since GDI+ objects
 				// hold native handles.
-				Pen blackline = new Pen(sharpdefinitions.LineColor);
+				Pen linepen = new Pen(sharpdefinitions.LineColor);
 				LinearGradientBrush backgroundbrush = new LinearGradientBrush(fillrect, sharpdefinitions.GradientStartColor, sharpdefinitions.GradientEndColor, sharpdefinitions.GradientDirection);
 
 				e.Graphics.FillRectangle(backgroundbrush, fillrect);
-				e.Graphics.DrawLine(blackline, startpoint, endpoint);
-				blackline.Dispose();
+				e.Graphics.DrawLine(linepen, startpoint, endpoint);
+				linepen.Dispose();
 				backgroundbrush.Dispose();
 			}
 			else
@@ -71,28 +71,28 @@ namespace SharpComponents
 
 				// One-pixel column just right of the image margin, giving the divider between
 				// icons and text.
-				Rectangle base_rect = new Rectangle(affectedbounds.Width, 1, 1, affectedbounds.Height);
+				Rectangle separatorrect = new Rectangle(affectedbounds.Width, 1, 1, affectedbounds.Height);
 				Rectangle drawrect = new Rectangle(0, 0, width - 1, height - 1);
 				Rectangle fillrect = new Rectangle(0, 1, width - 1, height - 2);
 
-				Pen blackline = new Pen(sharpdefinitions.SubMenuBorderColor);
+				Pen borderpen = new Pen(sharpdefinitions.SubMenuBorderColor);
 				SolidBrush backbrush = new SolidBrush(sharpdefinitions.SubMenuBackColor);
-				SolidBrush base_brush = new SolidBrush(sharpdefinitions.SubMenuBorderColor);
+				SolidBrush separatorbrush = new SolidBrush(sharpdefinitions.SubMenuBorderColor);
 				LinearGradientBrush gradbrush = new LinearGradientBrush(affectedbounds, sharpdefinitions.SubMenuGradientStartColor, sharpdefinitions.SubMenuGradientEndColor, sharpdefinitions.SubMenuDirection);
 
 				// Order matters: the solid background first, then the margin gradient over it,
 				// then the divider and border last so nothing paints over them.
 				e.Graphics.FillRectangle(backbrush, fillrect);
 				e.Graphics.FillRectangle(gradbrush, affectedbounds);
-				e.Graphics.FillRectangle(base_brush, base_rect);
-				e.Graphics.DrawRectangle(blackline, drawrect);
+				e.Graphics.FillRectangle(separatorbrush, separatorrect);
+				e.Graphics.DrawRectangle(borderpen, drawrect);
 
 				// Stored for OnRenderSeparator so separators start at the divider; subtracting 1
 				// makes them touch it.
 				separatorposition = affectedbounds.Width - 1;
-				blackline.Dispose();
+				borderpen.Dispose();
 				backbrush.Dispose();
-				base_brush.Dispose();
+				separatorbrush.Dispose();
 				gradbrush.Dispose();
 			}
 			else
@@ -113,13 +113,13 @@ namespace SharpComponents
 				Rectangle selectedimagerect1 = new Rectangle(imagerect.X-2, imagerect.Y-2, imagerect.Width+3, imagerect.Height+3);
 				Rectangle selectedimagerect2 = new Rectangle(imagerect.X-1, imagerect.Y-1, imagerect.Width+2, imagerect.Height+2);
 
-				Pen selectredpen = new Pen(sharpdefinitions.SubMenuSelectedBorderColor);
+				Pen selectedpen = new Pen(sharpdefinitions.SubMenuSelectedBorderColor);
 				SolidBrush selectedbackbrush = new SolidBrush(sharpdefinitions.SubMenuSelectedBackColor);
 
 				e.Graphics.FillRectangle(selectedbackbrush, selectedimagerect2);
-				e.Graphics.DrawRectangle(selectredpen, selectedimagerect1);
+				e.Graphics.DrawRectangle(selectedpen, selectedimagerect1);
 
-				selectredpen.Dispose();
+				selectedpen.Dispose();
 				selectedbackbrush.Dispose();
 			}
 			// Called in every case so the check glyph itself is still drawn on top of the box.
@@ -225,16 +225,16 @@ namespace SharpComponents
 						Point linespoint3 = new Point(3, e.Item.Height - 3);
 
 						Pen clickedpen1 = new Pen(sharpdefinitions.ClickedBorderColor);
-						Pen clickedpen2 = new Pen(sharpdefinitions.ClickedShadowColor);
+						Pen shadowpen = new Pen(sharpdefinitions.ClickedShadowColor);
 						SolidBrush clickedbrush1 = new SolidBrush(sharpdefinitions.ClickedBackColor);
 
 						e.Graphics.FillRectangle(clickedbrush1, fillrect);
 						e.Graphics.DrawRectangle(clickedpen1, drawrect);
-						e.Graphics.DrawLine(clickedpen2, linespoint1, linespoint2);
-						e.Graphics.DrawLine(clickedpen2, linespoint1, linespoint3);
+						e.Graphics.DrawLine(shadowpen, linespoint1, linespoint2);
+						e.Graphics.DrawLine(shadowpen, linespoint1, linespoint3);
 
 						clickedpen1.Dispose();
-						clickedpen2.Dispose();
+						shadowpen.Dispose();
 						clickedbrush1.Dispose();
 					}
 				}

@@ -37,24 +37,24 @@ namespace SharpComponents
 
                 // Anchored at the origin rather than the bounds' location, so the gradient and the
                 // top line always span the full width.
-                Rectangle ctrl = new Rectangle(0, 0, width, height);
+                Rectangle backrect = new Rectangle(0, 0, width, height);
                 // The last pixel column is width - 1. The line runs along the top edge (y = 0) in
                 // LineColor.
                 Point point1 = new Point(width - 1, 0);
                 Point point2 = new Point(0, 0);
 
                 var linepen = new Pen(sharpdefinitions.LineColor);
-                var linebrush = new LinearGradientBrush(ctrl, sharpdefinitions.GradientStartColor,
+                var backbrush = new LinearGradientBrush(backrect, sharpdefinitions.GradientStartColor,
                     sharpdefinitions.GradientEndColor, sharpdefinitions.GradientDirection);
 
                 // Fill first, so the top line drawn next stays visible on the gradient.
-                e.Graphics.FillRectangle(linebrush, ctrl);
+                e.Graphics.FillRectangle(backbrush, backrect);
                 e.Graphics.DrawLine(linepen, point2, point1);
 
                 // Pens and brushes hold GDI handles, so each one is disposed as soon as painting
                 // ends.
                 linepen.Dispose();
-                linebrush.Dispose();
+                backbrush.Dispose();
             }
             else
             {
@@ -196,13 +196,13 @@ namespace SharpComponents
                 var borderpen = new Pen(sharpdefinitions.SubMenuBorderColor);                
                 var backbrush = new SolidBrush(sharpdefinitions.SubMenuBackColor);
                 var separatorbrush = new SolidBrush(sharpdefinitions.SubMenuBorderColor);
-                var gradientstartbrush = new LinearGradientBrush(affectedrect, sharpdefinitions.SubMenuGradientStartColor,
+                var gradientbrush = new LinearGradientBrush(affectedrect, sharpdefinitions.SubMenuGradientStartColor,
                     sharpdefinitions.SubMenuGradientEndColor, sharpdefinitions.SubMenuDirection);
 
                 // The order matters: background, margin gradient over it, separator column, then
                 // the border last so nothing covers it.
                 e.Graphics.FillRectangle(backbrush, backrect);
-                e.Graphics.FillRectangle(gradientstartbrush, affectedrect);
+                e.Graphics.FillRectangle(gradientbrush, affectedrect);
                 e.Graphics.FillRectangle(separatorbrush, separatorrect);
                 e.Graphics.DrawRectangle(borderpen, borderrect);
 
@@ -212,7 +212,7 @@ namespace SharpComponents
                 borderpen.Dispose();
                 backbrush.Dispose();
                 separatorbrush.Dispose();
-                gradientstartbrush.Dispose();
+                gradientbrush.Dispose();
             }
             else
             {
@@ -226,7 +226,7 @@ namespace SharpComponents
             {
                 // A selected item gets no frame; only its image is drawn on top of the row
                 // highlight.
-                if (!((ToolStripDropDownItem)e.Item).Selected)
+                if (!e.Item.Selected)
                 {
                     Rectangle imgrect = e.ImageRectangle;
 
@@ -259,17 +259,17 @@ namespace SharpComponents
             // Only horizontal separators are themed; vertical ones use the base drawing.
             if (sharpdefinitions != null && !e.Vertical)
             {
-                Rectangle separatorrect = e.Item.Bounds;
+                Rectangle itembounds = e.Item.Bounds;
 
                 // The remaining width from the stored margin position to the item's right edge.
                 // For an item 150 px wide and position 23, x = 23..149 (127 px).
-                int width = separatorrect.Width - separatorposition;
+                int width = itembounds.Width - separatorposition;
 
                 // A 1 px line at y = 3 within the item.
-                var separatorrect1 = new Rectangle(separatorposition, 3, width, 1);
+                var separatorrect = new Rectangle(separatorposition, 3, width, 1);
                 var separatorbrush = new SolidBrush(sharpdefinitions.SubMenuBorderColor);
 
-                e.Graphics.FillRectangle(separatorbrush, separatorrect1);
+                e.Graphics.FillRectangle(separatorbrush, separatorrect);
 
                 separatorbrush.Dispose();
             }

@@ -145,11 +145,11 @@ namespace SharpComponents
                 var borderpen = new Pen(sharpdefinitions.SubMenuBorderColor);
                 var backbrush = new SolidBrush(sharpdefinitions.SubMenuBackColor);
                 var separatorbrush = new SolidBrush(sharpdefinitions.SubMenuBorderColor);
-                var gradientstartbrush = new LinearGradientBrush(affectedrect, sharpdefinitions.SubMenuGradientStartColor,
+                var gradientbrush = new LinearGradientBrush(affectedrect, sharpdefinitions.SubMenuGradientStartColor,
                     sharpdefinitions.SubMenuGradientEndColor, sharpdefinitions.SubMenuDirection);
 
                 e.Graphics.FillRectangle(backbrush, backrect);
-                e.Graphics.FillRectangle(gradientstartbrush, affectedrect);
+                e.Graphics.FillRectangle(gradientbrush, affectedrect);
                 e.Graphics.FillRectangle(separatorbrush, separatorrect);
                 e.Graphics.DrawRectangle(borderpen, borderrect);
 
@@ -159,7 +159,7 @@ namespace SharpComponents
                 borderpen.Dispose();
                 backbrush.Dispose();
                 separatorbrush.Dispose();
-                gradientstartbrush.Dispose();
+                gradientbrush.Dispose();
             }
             else
             {
@@ -172,7 +172,7 @@ namespace SharpComponents
             if (sharpdefinitions != null)
             {
                 // A selected item gets no frame; only its image is drawn.
-                if (!((ToolStripDropDownItem)e.Item).Selected)
+                if (!e.Item.Selected)
                 {
                     Rectangle imgrect = e.ImageRectangle;
 
@@ -204,15 +204,15 @@ namespace SharpComponents
             // Vertical separators, as on a horizontal tool strip, use the professional drawing.
             if (sharpdefinitions != null && !e.Vertical)
             {
-                Rectangle separatorrect = e.Item.Bounds;
+                Rectangle itembounds = e.Item.Bounds;
 
                 // For an item 150 px wide and position 23, the line spans x = 23..149 at y = 3.
-                int width = separatorrect.Width - separatorposition;
+                int width = itembounds.Width - separatorposition;
 
-                var separatorrect1 = new Rectangle(separatorposition, 3, width, 1);
+                var separatorrect = new Rectangle(separatorposition, 3, width, 1);
                 var separatorbrush = new SolidBrush(sharpdefinitions.SubMenuBorderColor);
 
-                e.Graphics.FillRectangle(separatorbrush, separatorrect1);
+                e.Graphics.FillRectangle(separatorbrush, separatorrect);
 
                 separatorbrush.Dispose();
             }
