@@ -30,7 +30,7 @@ namespace SharpComponents
 		[Browsable(false)]
 		[Category("SharpComponents")]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public ToolStripRenderMode RenderMode
+		public new ToolStripRenderMode RenderMode
 		{
 			get
 			{
